@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class BossBattleSwitch : MonoBehaviour
+{
+    void OnEnable()
+    {
+        SceneManager.LoadScene("AnimBossBattleProto");
+    }
+}

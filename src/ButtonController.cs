@@ -1,0 +1,11 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ButtonController : MonoBehaviour
+{
+    public void ResetButton()
+    {
+        SceneManager.LoadScene("WIN N");
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+public class DefeatButtonController : MonoBehaviour
+{
+    public void MainMenuButton()
+    {
+        SceneManager.LoadScene("StartMenu");
+    }
+}

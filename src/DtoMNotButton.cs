@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class DtoMNotButton : MonoBehaviour
+{
+    private void OnEnable()
+    {
+        SceneManager.LoadScene("StartMenu");
+    }
+}

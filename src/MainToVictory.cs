@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class MainToVictory : MonoBehaviour
+{
+    private void OnEnable()
+    {
+        SceneManager.LoadScene("NormalVictoryScene");
+    }
+}

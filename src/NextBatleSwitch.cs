@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class NextBatleSwitch : MonoBehaviour
+{
+    void OnEnable()
+    {
+        SceneManager.LoadScene("AnimBattleProto");
+    }
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ToCredits : MonoBehaviour
+{
+    private void OnEnable()
+    {
+        SceneManager.LoadScene("StaffRoll");
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ToDefeat : MonoBehaviour
+{
+    private void OnEnable()
+    {
+        SceneManager.LoadScene("BossLoseScene");
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ToStartSwitch : MonoBehaviour
+{
+    private void OnEnable()
+    {
+        SceneManager.LoadScene("StartMenu");
+    }
+}
