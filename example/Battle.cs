@@ -28,6 +28,41 @@ public static partial class Scenes
         return new Vector3(t < 1f ? -2f + 4f * t : 6f - 4f * t, 0f);
     }
 
+    static GameObject Marker()
+    {
+        GameObject marker = Obj("Marker", -2, 0);
+        marker.AddComponent<Animator>().clip = MarkerClip;
+        return marker;
+    }
+
+    static void WinN()
+    {
+        Marker().AddComponent<WINMarker_N>();
+        Btn("Reset", Obj("ButtonController").AddComponent<ButtonController>().ResetButton);
+    }
+
+    static void MarkerMatome()
+    {
+        TextMeshProUGUI result = Label<TextMeshProUGUI>("ResultText", "Advantage!", 0, 1);
+        Marker().AddComponent<MarkerMatome>().resultText = result;
+    }
+
+    static void FocusTest()
+    {
+        Zones();
+        GameObject marker = Marker();
+        FocusCollisionCheck focus = marker.AddComponent<FocusCollisionCheck>();
+        Set(focus, "timer", Label<Text>("FocusTimer", "", 0, 2));
+        Set(focus, "timerUI", Bar("FocusTimerBar", 1, 2.5f));
+        focus.timerimage = Picture("FocusTimerImage", "timer", 0, 3);
+        Obj("CollisionCheck", 0.3f, 0).AddComponent<CollisionCheck>();
+        Player player = Obj("Player", -4, -3).AddComponent<Player>();
+        player.slider = Bar("PlayerHPBar", 500, -3);
+        Set(player, "hpImage", Picture("PlayerHPFill", "hp fill", 0, -3.2f));
+        Set(player, "timerUI", Bar("PlayerTimerBar", 1, -4));
+        player.timerimage = Picture("PlayerTimerImage", "timer", 0, -4.2f);
+    }
+
     static AudioScript Sound()
     {
         GameObject sound = Obj("SoundController");
@@ -168,8 +203,7 @@ public static partial class Scenes
             panel.SetActive(true);
         }, false);
 
-        GameObject marker = Obj("Marker", -2, 0);
-        marker.AddComponent<Animator>().clip = MarkerClip;
+        GameObject marker = Marker();
         Action decide, enable;
         if (kai)
         {

@@ -79,7 +79,8 @@ public static class Screen
 
     static string Number(float f)
     {
-        return f.ToString("0.##", CultureInfo.InvariantCulture);
+        float rounded = (float)Math.Round(f, 2);
+        return (rounded == 0 ? 0f : rounded).ToString("0.##", CultureInfo.InvariantCulture);
     }
 
     static string Point(Vector3 p)

@@ -62,6 +62,7 @@ public class BattleResultController : MonoBehaviour
     // Win Damage
     public void WinDamage()
     {
+        addedDamage = 0;
         // Skill Usage
         if (skillScript.archerSkillActive)
         {
