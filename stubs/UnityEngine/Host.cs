@@ -122,6 +122,7 @@ namespace UnityEngine
                 }
             }
             sceneName = name;
+            Console.WriteLine("loaded scene " + name);
             building = true;
             try
             {
