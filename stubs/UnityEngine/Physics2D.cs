@@ -10,7 +10,6 @@ namespace UnityEngine
 
     public struct RaycastHit2D
     {
-        public BoxCollider2D collider;
     }
 
     public static class Physics2D
@@ -21,7 +20,7 @@ namespace UnityEngine
             return Host.Live()
                 .SelectMany(go => go.components.OfType<BoxCollider2D>())
                 .Where(box => Holds(box, origin))
-                .Select(box => new RaycastHit2D { collider = box })
+                .Select(box => new RaycastHit2D())
                 .ToArray();
         }
 
