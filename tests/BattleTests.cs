@@ -45,21 +45,6 @@ public class BattleTests
         return said;
     }
 
-    // Runs frames until the marker's x is within low..high, then clicks.
-    static string StopAt(float low, float high)
-    {
-        for (int i = 0; i < 200; i++)
-        {
-            float x = GameObject.Find("Marker").transform.position.x;
-            if (x >= low && x <= high)
-            {
-                break;
-            }
-            Play.Do("wait 0.02");
-        }
-        return Play.Do("click");
-    }
-
     [Fact]
     public void LeadInCountsDownThenOpensTheBattle()
     {
@@ -126,7 +111,7 @@ public class BattleTests
     {
         Start();
         Choose("Archer", 1);
-        string said = StopAt(low, high);
+        string said = Play.StopAt(low, high);
         Assert.Contains(zone, said);
         Assert.Equal(zone == "GREEN", said.Contains("sound: hurt"));
         Assert.Equal(enemyHP, Text("EnemyHP"));
@@ -155,7 +140,7 @@ public class BattleTests
         {
             Assert.Equal(scene, Play.Scene);
             Choose("Archer", 1);
-            StopAt(low, high);
+            Play.StopAt(low, high);
             Play.Do("wait 1.3");
         }
         Assert.Equal(end, Play.Scene);
@@ -166,7 +151,7 @@ public class BattleTests
     {
         Start();
         Choose("Mage", 0, inRange: true);
-        string said = StopAt(0.6f, 0.95f);
+        string said = Play.StopAt(0.6f, 0.95f);
         Assert.Contains("sound: mage skill quip", said);
         Assert.NotNull(GameObject.Find("SkillCutIn"));
         Play.Do("wait 2");
@@ -178,7 +163,7 @@ public class BattleTests
         Assert.Null(Child("PlayerChoice"));
 
         Choose("Mage", 0, inRange: true);
-        StopAt(1.1f, 1.9f);
+        Play.StopAt(1.1f, 1.9f);
         Play.Do("wait 2.1");
         Assert.Equal("500", Text("PlayerHP"));
     }
@@ -188,7 +173,7 @@ public class BattleTests
     {
         Start("AnimBossBattleProto", boss: 1);
         Choose("Archer", 1, inRange: true);
-        string said = StopAt(0.1f, 0.45f);
+        string said = Play.StopAt(0.1f, 0.45f);
         Assert.Contains("sound: archer skill quip", said);
         Assert.Contains("sound: bowstring", said);
         Assert.NotNull(GameObject.Find("SkillCutIn"));
@@ -198,7 +183,7 @@ public class BattleTests
         Play.Do("wait 1.6");
 
         Choose("Mage", 0);
-        StopAt(0.1f, 0.45f);
+        Play.StopAt(0.1f, 0.45f);
         Assert.Equal("50", Text("EnemyHP"));
     }
 
@@ -210,13 +195,13 @@ public class BattleTests
         {
             Start();
             Choose("Warrior", 2);
-            said = StopAt(1.1f, 1.9f);
+            said = Play.StopAt(1.1f, 1.9f);
         }
         Assert.Contains("sound: warrior skill quip", said);
         Assert.Equal("500", Text("PlayerHP"));
         Assert.Equal(1f, Play.Get<Animator>("Marker").speed);
 
-        StopAt(1.1f, 1.9f);
+        Play.StopAt(1.1f, 1.9f);
         Assert.Equal("400", Text("PlayerHP"));
         Assert.Equal(0f, Play.Get<Animator>("Marker").speed);
     }
@@ -245,7 +230,7 @@ public class BattleTests
         Assert.Equal(Color.yellow, Play.Get<Image>("PlayerHPBar").color);
         Assert.Equal(Color.green, Play.Get<Image>("EnemyHPBar").color);
         Choose("Archer", 1);
-        StopAt(1.1f, 1.9f);
+        Play.StopAt(1.1f, 1.9f);
         Play.Do("wait 0.04");
         Assert.Equal(100f, Play.Get<Slider>("PlayerHPBar").value);
         Assert.Equal(Color.red, Play.Get<Image>("PlayerHPBar").color);
@@ -255,7 +240,7 @@ public class BattleTests
 
         Play.Do("wait 0.2");
         Choose("Archer", 1);
-        StopAt(0.1f, 0.45f);
+        Play.StopAt(0.1f, 0.45f);
         Play.Do("wait 0.04");
         Assert.Equal(50f, Play.Get<Slider>("EnemyHPBar").value);
         Assert.Equal(Color.yellow, Play.Get<Image>("EnemyHPBar").color);

@@ -31,6 +31,21 @@ public static class Play
         return output.ToString().Substring(from);
     }
 
+    // Runs frames until the marker's x is within low..high, then clicks.
+    public static string StopAt(float low, float high)
+    {
+        for (int i = 0; i < 200; i++)
+        {
+            float x = GameObject.Find("Marker").transform.position.x;
+            if (x >= low && x <= high)
+            {
+                break;
+            }
+            Do("wait 0.02");
+        }
+        return Do("click");
+    }
+
     public static string Scene
     {
         get { return SceneManager.GetActiveScene().name; }

@@ -85,11 +85,7 @@ public class PrototypeTests
         Assert.Equal("150", Play.Get<Text>("EnemyHP").text);
         Play.Do("press Archer");
         Play.Get<SkillsScript>("BattleSystemController").winRange = false;
-        for (int i = 0; i < 200 && (MarkerX < low || MarkerX > high); i++)
-        {
-            Play.Do("wait 0.02");
-        }
-        Play.Do("click");
+        Play.StopAt(low, high);
         Assert.Equal(enemyHP, Play.Get<Text>("EnemyHP").text);
         Assert.Equal(playerHP, Play.Get<Text>("PlayerHP").text);
     }
