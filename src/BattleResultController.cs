@@ -95,6 +95,7 @@ public class BattleResultController : MonoBehaviour
     //Draw Damage
     public void DrawDamage()
     {
+        tempPlayerHP = PlayerPrefs.GetInt("PlayerHP");
         // Skill Usage
         if (skillScript.mageSkillActive)
         {
@@ -196,6 +197,7 @@ public class BattleResultController : MonoBehaviour
     //Update PlayerHP Indicator
     private void UpdatePlayerHP(int enemyDamage, bool canIncreaseRound)
     {
+        tempPlayerHP = PlayerPrefs.GetInt("PlayerHP");
         tempPlayerHP -= enemyDamage;
         PlayerPrefs.SetInt("PlayerHP", tempPlayerHP);
         playerHPText.text = PlayerPrefs.GetInt("PlayerHP").ToString();

@@ -206,21 +206,35 @@ public class BattleTests
         Assert.Equal(0f, Play.Get<Animator>("Marker").speed);
     }
 
+    // Each heal follows a real hit, and the next hit (a loss, then a draw) counts from the healed HP.
     [Fact]
-    public void PotionHealsUpTo500OnceEach()
+    public void PotionHealsUpTo500OnceEachAndTheNextHitCountsFromTheHeal()
     {
-        Start(potions: 2);
+        Start("AnimBossBattleProto", potions: 2, boss: 1);
         Play.Do("press Potion");
         Assert.Equal(2, PlayerPrefs.GetInt("Potion"));
-        PlayerPrefs.SetInt("PlayerHP", 400);
-        Play.Do("press Potion");
+        Choose("Archer", 1);
+        Play.StopAt(1.1f, 1.9f);
+        Play.Do("press Potion", "wait 1.3");
         Assert.Equal("500", Text("PlayerHP"));
-        PlayerPrefs.SetInt("PlayerHP", 100);
-        Play.Do("press Potion");
-        Assert.Equal("250", Text("PlayerHP"));
+        Assert.Equal("1", Text("PotionCount"));
+
+        Choose("Archer", 1);
+        Play.StopAt(1.1f, 1.9f);
+        Assert.Equal("400", Text("PlayerHP"));
+        Assert.Equal(400, PlayerPrefs.GetInt("PlayerHP"));
+        Play.Do("wait 1.3");
+        Choose("Archer", 1);
+        Play.StopAt(1.1f, 1.9f);
+        Play.Do("press Potion", "wait 1.3");
+        Assert.Equal("450", Text("PlayerHP"));
         Assert.Equal("0", Text("PotionCount"));
+
+        Choose("Archer", 1);
+        Play.StopAt(0.6f, 0.95f);
+        Assert.Equal("400", Text("PlayerHP"));
         Play.Do("press Potion");
-        Assert.Equal(250, PlayerPrefs.GetInt("PlayerHP"));
+        Assert.Equal(400, PlayerPrefs.GetInt("PlayerHP"));
     }
 
     [Fact]
