@@ -218,7 +218,10 @@ public class JudgmentMarker : MonoBehaviour
             {
                 DisableDamage();
                 warriorSkillWon = GameObject.Find("BattleSystemController").GetComponent<BattleResultController>().LoseDamage();
-                StartCoroutine(DelayEnableDmg());
+                if (warriorSkillWon == false)
+                {
+                    StartCoroutine(DelayEnableDmg());
+                }
             }
             else
             {
@@ -275,7 +278,10 @@ public class JudgmentMarker : MonoBehaviour
             {
                 DisableDamage();
                 warriorSkillWon = GameObject.Find("BattleSystemController").GetComponent<BattleResultController>().LoseDamage();
-                StartCoroutine(DelayEnableDmg());
+                if (warriorSkillWon == false)
+                {
+                    StartCoroutine(DelayEnableDmg());
+                }
             }
             else
             {

@@ -75,9 +75,9 @@ public class PlayerHPBarTest : MonoBehaviour
     {
         yield return new WaitForSeconds(waitTime);
 
-        for(int i = 0; i < damageValue + 10; i++)
+        for(int i = 0; i < Mathf.Abs(damageValue) + 10; i++)
         {
-            greyHPBar.value -= 1;
+            greyHPBar.value -= Mathf.Sign(damageValue);
             yield return new WaitForSeconds(0.01f);
         }
         yield return new WaitForSeconds(waitTime);

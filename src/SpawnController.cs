@@ -134,7 +134,7 @@ public class SpawnController : MonoBehaviour
     {
         for (int i = 0; i < EnemyParty.Count; i++)
         {
-            Destroy(pos[i].transform.GetChild(0).gameObject);
+            Destroy((temp_BossBattleCheck == 0 ? pos[i] : bossPos[i]).transform.GetChild(0).gameObject);
         }
     }
 

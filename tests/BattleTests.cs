@@ -79,6 +79,15 @@ public class BattleTests
             Sprite field = Play.Get<SpriteRenderer>("FieldEnemy" + (i % 5 + 1)).sprite;
             Assert.Equal(boss == 0 ? kinds[party[i]].ToLower() + " field enemy" : null, field?.name);
         }
+
+        // A second spawn takes the first party away from the same places.
+        System<SpawnController>().SpawnButtonFunction();
+        for (int i = 0; i < size; i++)
+        {
+            Transform place = GameObject.Find((boss == 1 ? "BossPos" : "Pos") + (i + 1)).transform;
+            Assert.Equal(1, place.childCount);
+            Assert.Equal(kinds[party[i]] + "Enemy(Clone)", place.GetChild(0).gameObject.name);
+        }
     }
 
     [Theory]
@@ -204,6 +213,10 @@ public class BattleTests
         Play.StopAt(1.1f, 1.9f);
         Assert.Equal("400", Text("PlayerHP"));
         Assert.Equal(0f, Play.Get<Animator>("Marker").speed);
+
+        // The round is over: a click on the next choice panel deals nothing.
+        Play.Do("wait 2.5", "click");
+        Assert.Equal("400", Text("PlayerHP"));
     }
 
     // Each heal follows a real hit, and the next hit (a loss, then a draw) counts from the healed HP.
@@ -258,5 +271,10 @@ public class BattleTests
         Play.Do("wait 0.04");
         Assert.Equal(50f, Play.Get<Slider>("EnemyHPBar").value);
         Assert.Equal(Color.yellow, Play.Get<Image>("EnemyHPBar").color);
+
+        // A heal raises the grey bar with the HP bar, even while it still runs down.
+        Play.Do("wait 1.3", "press Potion", "wait 4.5");
+        Assert.Equal(250f, Play.Get<Slider>("PlayerHPBar").value);
+        Assert.Equal(250f, Play.Get<Slider>("PlayerGreyHPBar").value);
     }
 }

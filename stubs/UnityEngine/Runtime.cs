@@ -1,4 +1,4 @@
-// Stand-in for Unity: time, input, log, random, saved values, the application, coroutine waits and field attributes.
+// Stand-in for Unity: time, input, log, random, maths, saved values, the application, coroutine waits and field attributes.
 using System;
 using System.Collections.Generic;
 
@@ -72,6 +72,20 @@ namespace UnityEngine
         public static int Range(int min, int max)
         {
             return max <= min ? min : random.Next(min, max);
+        }
+    }
+
+    public static class Mathf
+    {
+        public static int Abs(int value)
+        {
+            return Math.Abs(value);
+        }
+
+        // 1 for zero or more, else -1.
+        public static float Sign(float f)
+        {
+            return f >= 0f ? 1f : -1f;
         }
     }
 
