@@ -84,9 +84,9 @@ public class BattleTests
         System<SpawnController>().SpawnButtonFunction();
         for (int i = 0; i < size; i++)
         {
-            Transform place = GameObject.Find((boss == 1 ? "BossPos" : "Pos") + (i + 1)).transform;
-            Assert.Equal(1, place.childCount);
-            Assert.Equal(kinds[party[i]] + "Enemy(Clone)", place.GetChild(0).gameObject.name);
+            string place = (boss == 1 ? "BossPos" : "Pos") + (i + 1);
+            Assert.Equal(1, GameObject.Find(place).transform.childCount);
+            Assert.Equal(kinds[party[i]] + "Enemy(Clone)", Child(place));
         }
     }
 
