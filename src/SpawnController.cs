@@ -55,7 +55,7 @@ public class SpawnController : MonoBehaviour
         if (temp_BossBattleCheck > 0)
         {
             // ボス戦なら+2
-            for (int setCount = 0; setCount < (11 - 9); setCount++)
+            for (int setCount = 0; setCount < 2; setCount++)
             {
                 EnemyParty.Add(UnityEngine.Random.Range(0, 3));
             }
@@ -167,16 +167,12 @@ public class SpawnController : MonoBehaviour
         {
             // 赤くする
             Renderer rend = pos[random].transform.GetChild(0).GetComponent<Renderer>();
-            Color color = rend.material.color;
-            color = new Color(1f, 0f, 0f, 0.25f);
-            rend.material.color = color;
+            rend.material.color = new Color(1f, 0f, 0f, 0.25f);
         }
         else
         {
             Renderer rend = bossPos[random].transform.GetChild(0).GetComponent<Renderer>();
-            Color color = rend.material.color;
-            color = new Color(1f, 0f, 0f, 0.25f);
-            rend.material.color = color;
+            rend.material.color = new Color(1f, 0f, 0f, 0.25f);
         }
 
 
