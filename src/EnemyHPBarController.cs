@@ -54,7 +54,7 @@ public class EnemyHPBarController : MonoBehaviour
 
     void UpdateHPBar(int currentHP)
     {
-        float hpBarCalculation = 100 * ((float)currentHP / enemyHPBar.maxValue);
+        float hpBarCalculation = 100 * (currentHP / enemyHPBar.maxValue);
         enemyHPBar.value = currentHP;
 
         if (hpBarCalculation >= 33)
