@@ -103,7 +103,6 @@ public class BattleResultController : MonoBehaviour
             if (skillScript.BeckoningDarkness())
             {
                 //Do nothing
-                tempPlayerHP = tempPlayerHP;
             }
             else
             {
