@@ -73,9 +73,10 @@ public class BattleTests
         Assert.Equal(party.OrderBy(p => p), party);
         Assert.Equal(new[] { 0, 1, 2 }, party.Distinct());
         string[] kinds = { "Rock", "Paper", "Scissors" };
+        string row = boss == 1 ? "BossPos" : "Pos";
         for (int i = 0; i < size; i++)
         {
-            Assert.Equal(kinds[party[i]] + "Enemy(Clone)", Child((boss == 1 ? "BossPos" : "Pos") + (i + 1)));
+            Assert.Equal(kinds[party[i]] + "Enemy(Clone)", Child(row + (i + 1)));
             Sprite field = Play.Get<SpriteRenderer>("FieldEnemy" + (i % 5 + 1)).sprite;
             Assert.Equal(boss == 0 ? kinds[party[i]].ToLower() + " field enemy" : null, field?.name);
         }
@@ -84,9 +85,8 @@ public class BattleTests
         System<SpawnController>().SpawnButtonFunction();
         for (int i = 0; i < size; i++)
         {
-            string place = (boss == 1 ? "BossPos" : "Pos") + (i + 1);
-            Assert.Equal(1, GameObject.Find(place).transform.childCount);
-            Assert.Equal(kinds[party[i]] + "Enemy(Clone)", Child(place));
+            Assert.Equal(1, GameObject.Find(row + (i + 1)).transform.childCount);
+            Assert.Equal(kinds[party[i]] + "Enemy(Clone)", Child(row + (i + 1)));
         }
     }
 
